@@ -52,11 +52,13 @@ public class clearjudge : MonoBehaviour {
 		Clearflag = 1;
 		Time.timeScale = 0;
 		clearUI.SetActive(true);
-		// Every branch but the perfect one shows the same clear share.
+		// Every branch but the perfect one shows the same clear share; a score above the saved best
+		// also shows the new record.
 		if (Score.Scorepoint >= int.Parse (gotDiamond)) {
 			if (Score.Scorepoint >= int.Parse (totalDiamond)) {
 				perfectshare.SetActive (true);
 			} else if (Score.Scorepoint > int.Parse (gotDiamond)) {
+				newrecord.SetActive (true);
 				clearshare.SetActive (true);
 			} else {
 				clearshare.SetActive (true);
