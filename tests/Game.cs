@@ -11,6 +11,7 @@ public static class Game
 	public static void Load(string scene)
 	{
 		Host.Reset();
+		ADCAdManager.videoReady = true;
 		Scenes.Register();
 		Application.LoadLevel(scene);
 		Host.Frame(Dt);

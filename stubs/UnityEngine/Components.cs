@@ -113,7 +113,10 @@ namespace UnityEngine
 
 	public class CanvasGroup : Component
 	{
-		public float alpha = 1f;
+		float value = 1f;
+
+		/// <summary>Kept between 0 and 1, as Unity keeps it.</summary>
+		public float alpha { get { return value; } set { this.value = Mathf.Clamp(value, 0f, 1f); } }
 	}
 
 	public class Sprite : Object { }
