@@ -45,10 +45,8 @@ namespace UnityEngine
 	{
 		public Vector2 velocity;
 
-		public float mass = 1f;
-
-		/// <summary>A force acting for one physics step of 0.02 s.</summary>
-		public void AddForce(Vector2 force) { velocity += force * (0.02f / mass); }
+		/// <summary>A force acting on a body of mass 1 for one physics step of 0.02 s.</summary>
+		public void AddForce(Vector2 force) { velocity += force * 0.02f; }
 	}
 
 	public class Collider : Component { }
