@@ -94,7 +94,7 @@ public static class Program
 
 		Touch(GameObject.Find("goaldiamond 1"));
 		Play(3f);
-		Say("clear shown " + Shown("ClearUI") + ", stars: Star1 " + Shown("Star1") + ", Star2 " + Shown("Star2") + ", Star3 " + Shown("Star3") + ", bonus " + GameObject.Find("result5").GetComponent<Text>().text
+		Say("clear " + Shown("ClearUI") + ", stars: Star1 " + Shown("Star1") + ", Star2 " + Shown("Star2") + ", Star3 " + Shown("Star3") + ", bonus " + GameObject.Find("result5").GetComponent<Text>().text
 			+ ", currency " + CommonData.Instance.currency + ", saved " + stage + " = " + PlayerPrefs.GetString(stage, "") + ", after-clear tutorial " + Shown("AfterClearTutorial"));
 
 		Input.SetKeyUp(KeyCode.Escape);

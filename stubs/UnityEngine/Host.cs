@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity): the host's part of it, which plays frames, loads the
-// scenes that the host registered and resets everything. See shared/engine.md.
+// scenes that the host registered and resets everything.
 using System;
 using System.Collections;
 using System.Collections.Generic;

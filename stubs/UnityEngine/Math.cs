@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity): the vector, rotation and colour values and the maths that the
-// game's scripts use. See shared/engine.md.
+// game's scripts use.
 using System;
 
 namespace UnityEngine

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity): objects, components and the scene, each doing the plain
-// thing Unity does with it, so that the game's scripts run. See shared/engine.md.
+// thing Unity does with it, so that the game's scripts run.
 using System;
 using System.Collections;
 using System.Collections.Generic;
