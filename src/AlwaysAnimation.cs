@@ -27,6 +27,8 @@ public class AlwaysAnimation : MonoBehaviour {
 			// 1.5 s.
 			animtime = Time.realtimeSinceStartup - stoptime;
 			animation[animation.clip.name].time = animtime;
+		}else{
+			stopflg = false;
 		}
 	}
 }

@@ -22,6 +22,7 @@ public class BackButtonStage : MonoBehaviour {
 			{	
 				//メニュー遷移
 				Application.LoadLevel("Menu");
+				return;
 			}
 
 			//ゲームオーバー
@@ -29,6 +30,7 @@ public class BackButtonStage : MonoBehaviour {
 			{	
 				//ステージ選択遷移
 				Application.LoadLevel("Menu");
+				return;
 			}
 			//通常
 			Button buttonScript = pauseButtonObj.GetComponent("Button") as Button ;

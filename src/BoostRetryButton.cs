@@ -77,7 +77,9 @@ public class BoostRetryButton : MonoBehaviour {
 	void OnV4VCResultNew(bool success, string name, int amount)
 	{	
 		Pause pauseScript = GameObject.Find("Pause").GetComponent("Pause") as Pause;
-		pauseScript.BoostRetrydo();
+		if(success){
+			pauseScript.BoostRetrydo();
+		}
 		// Lets Update poll for the next available video again.
 		isFirstDone = false;
 		

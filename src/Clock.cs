@@ -22,8 +22,8 @@ public class Clock : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		// Nothing happens once the player's life is zero.
-		if(Life.Lifepoint == 0)
+		// Nothing happens once no life is left.
+		if(Life.Lifepoint <= 0)
 		{
 			return;
 		}
@@ -58,7 +58,7 @@ public class Clock : MonoBehaviour {
 	
 	void OnTriggerEnter2D(Collider2D col)
 	{
-		if(Life.Lifepoint == 0)
+		if(Life.Lifepoint <= 0)
 		{
 			return;
 		}

@@ -18,9 +18,8 @@ public class Stage1Tutorial : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (fadeInFlag) {
-			// Counts per frame, not per second, so the delay depends on frame rate: at 60 fps, 1.5
-			// takes about 2.5 seconds.
-			fadeTime += 0.01f;
+			// Counts real seconds, since time is stopped on the result screen.
+			fadeTime += Time.unscaledDeltaTime;
 			
 			if(fadeTime > fadeinTime){
 				tutorial.SetActive (true);

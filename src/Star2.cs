@@ -15,8 +15,9 @@ public class Star2 : MonoBehaviour {
 		// exist.
 		GameObject limitObj = GameObject.Find ("Limit");
 		Limit limitScript = limitObj.GetComponent<Limit> ();
-		// The image turns on once limitTime reaches 15 and is never turned off here.
-		if (limitScript.limitTime >= 15) {
+		// The image turns on once limitTime reaches the stage's mission time and is never turned off here.
+		string[] stageNames = Application.loadedLevelName.Split ('_');
+		if (limitScript.limitTime >= CommonData.Instance.stageMissionTime[int.Parse (stageNames[1])]) {
 			Image img = (Image)this.transform.GetComponent("Image");
 			img.enabled = true;
 		}

@@ -78,9 +78,8 @@ public class clearjudge : MonoBehaviour {
 		GameObject limitObj = GameObject.Find ("Limit");
 		Limit limitScript = limitObj.GetComponent<Limit> ();
 		Debug.Log ("Limit:" + limitScript.limitTime);
-		// Both the star2 display and its bonus eligibility use a fixed limit of 15, while saveData
-		// checks stageMissionTime.
-		if (limitScript.limitTime >= 15) {
+		// The star2 display, its bonus eligibility and saveData all check stageMissionTime.
+		if (limitScript.limitTime >= CommonData.Instance.stageMissionTime[int.Parse (stageNames[1])]) {
 			star2.SetActive (true);
 			newStarCount += 1;
 			if(CommonData.Instance.stageMissionClear[int.Parse (stageNames[1])] != "1"){

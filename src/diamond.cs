@@ -25,8 +25,8 @@ public class diamond : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Diamonds stop homing once lives hit exactly 0.
-		if (Life.Lifepoint == 0) {
+		// Diamonds stop homing once no life is left.
+		if (Life.Lifepoint <= 0) {
 			return;
 		}
 
@@ -54,7 +54,7 @@ public class diamond : MonoBehaviour {
 				Score.Scorepoint += pluspoint;
 			}
 			//nomore dia
-			if (Life.Lifepoint == 0) {
+			if (Life.Lifepoint <= 0) {
 				return;
 			}
 			//ACTION!!

@@ -21,12 +21,12 @@ public class diamondparent : MonoBehaviour {
 		float rand = Random.value;
 		
 		// A larger rarerategrowth shrinks the scaled draw. With growth 1 and rainbowrate 0.1, rand
-		// × 2 ≤ 0.1 gives a 5% chance.
-		if(rand*(rarerategrowth+1) <= rainbowrate){
+		// ÷ 2 ≤ 0.1 gives a 20% chance.
+		if(rand/(rarerategrowth+1) <= rainbowrate){
 			diamond1.SetActive(false);
 			diamond3.SetActive(true);
 		}
-		else if(rand*(rarerategrowth+1) <= highrate){
+		else if(rand/(rarerategrowth+1) <= highrate){
 			diamond1.SetActive(false);
 			diamond2.SetActive(true);
 		}

@@ -12,6 +12,7 @@ public static class Game
 	{
 		Host.Reset();
 		ADCAdManager.videoReady = true;
+		ADCAdManager.videoWatched = true;
 		Scenes.Register();
 		Application.LoadLevel(scene);
 		Host.Frame(Dt);

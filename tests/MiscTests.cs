@@ -200,6 +200,12 @@ public class MiscTests
 		Host.Frame(0.5f);
 		Host.Frame(1f);
 		Assert.Equal(1f, animation["idle"].time, 3);
+		Time.timeScale = 1;
+		Host.Frame(Dt);
+		Time.timeScale = 0;
+		Host.Frame(0.5f);
+		Host.Frame(0.25f);
+		Assert.Equal(0.25f, animation["idle"].time, 3);
 	}
 
 	[Fact]

@@ -42,13 +42,15 @@ public class StageTests
 	}
 
 	[Theory]
-	[InlineData(1f, 1f, "diamond3")]
-	[InlineData(-1f, 1f, "diamond2")]
-	[InlineData(-1f, -1f, "diamond1")]
-	public void ADiamondSlotShowsTheKindItsRatesPick(float rainbow, float high, string shown)
+	[InlineData(1f, 1f, 0f, "diamond3")]
+	[InlineData(-1f, 1f, 0f, "diamond2")]
+	[InlineData(-1f, -1f, 0f, "diamond1")]
+	[InlineData(0.01f, -1f, 99f, "diamond3")]
+	public void ADiamondSlotShowsTheKindItsRatesPick(float rainbow, float high, float growth, string shown)
 	{
 		Host.Reset();
 		diamondparent slot = new GameObject("slot").AddComponent<diamondparent>();
+		slot.rarerategrowth = growth;
 		slot.rainbowrate = rainbow;
 		slot.highrate = high;
 		GameObject[] kinds = { slot.diamond1 = new GameObject("diamond1"), slot.diamond2 = new GameObject("diamond2"), slot.diamond3 = new GameObject("diamond3") };
@@ -285,6 +287,21 @@ public class StageTests
 		Assert.Equal(shown, string.Join(" ", all.Where(n => Find(n) != null)));
 	}
 
+	[Theory]
+	[InlineData(20, 17f, false)]
+	[InlineData(10, 12f, true)]
+	public void TheTimeStarFollowsTheStagesMissionTime(int mission, float left, bool star)
+	{
+		Load("Stage_1");
+		CommonData.Instance.stageMissionTime[1] = mission;
+		Get<Limit>("Limit").limitTime = left;
+		Touch(Find("goaldiamond 1"));
+		Host.Frame(Dt);
+		Assert.Equal(star, Find("Star2") != null && Get<Image>("Star2").enabled);
+		Assert.Equal(star ? "151" : "101", Get<Text>("result5").text);
+		Assert.Equal(star ? "1,0,1" : "1,0,0", PlayerPrefs.GetString("Stage_1", ""));
+	}
+
 	[Fact]
 	public void TheGoalDoesNothingForOthersWithNoLifeOrTwice()
 	{
@@ -336,6 +353,16 @@ public class StageTests
 		Assert.Equal("Stage_1", Application.loadedLevelName);
 		Assert.Equal(1, Life.Lifepoint);
 		Assert.Equal(Vector3.zero, Camera.main.transform.position);
+		Life.Lifepoint = 0;
+		Play(3 * Dt);
+		CommonData.Instance.pushedBoostRetryButton = false;
+		ADCAdManager.videoWatched = false;
+		Get<Button>("BoostRetryButton").onClick.Invoke();
+		Play(2 * Dt);
+		Assert.False(CommonData.Instance.pushedBoostRetryButton);
+		Assert.Equal(0, Life.Lifepoint);
+		Assert.False(resultsoundOn.stop);
+		Assert.True(Get<Button>("BoostRetryButton").interactable);
 	}
 
 	[Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the AdColony plug-in's ADCAdManager (rewarded video; an ad service, not rebuilt): a video
-// counts as ready unless a test says otherwise, and a shown video ends at once, calling each subscribed
-// result method with success.
+// counts as ready and a shown video as watched unless a test says otherwise, and a shown video ends at
+// once, calling each subscribed result method with whether it was watched.
 using System;
 using System.Collections.Generic;
 
@@ -8,6 +8,9 @@ public class ADCAdManager {
 
 	/// <summary>Whether a video is ready; only a test sets it otherwise.</summary>
 	public static bool videoReady = true;
+
+	/// <summary>Whether a shown video is watched to its end; only a test sets it otherwise.</summary>
+	public static bool videoWatched = true;
 
 	static readonly List<Action<bool, string, int>> resultMethods = new List<Action<bool, string, int>>();
 
@@ -30,7 +33,7 @@ public class ADCAdManager {
 	{
 		foreach (Action<bool, string, int> method in resultMethods.ToArray())
 		{
-			method(true, zoneKey, 1);
+			method(videoWatched, zoneKey, 1);
 		}
 	}
 }

@@ -13,6 +13,8 @@ namespace UnityEngine
 
 		public static float deltaTime { get; private set; }
 
+		public static float unscaledDeltaTime { get; private set; }
+
 		public static float time { get; private set; }
 
 		public static float realtimeSinceStartup { get; private set; }
@@ -22,6 +24,7 @@ namespace UnityEngine
 		internal static void Step(float seconds)
 		{
 			deltaTime = seconds * timeScale;
+			unscaledDeltaTime = seconds;
 			time += deltaTime;
 			realtimeSinceStartup += seconds;
 			frameCount++;
@@ -30,7 +33,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			timeScale = 1f;
-			deltaTime = time = realtimeSinceStartup = 0f;
+			deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0f;
 			frameCount = 0;
 		}
 	}
