@@ -300,7 +300,7 @@ public class CommonData : MonoBehaviour
 		float rateTime = 0f;
 		// Sums the rates for levels 2 up to the current one, e.g. level 3 gives 3 + 1 + 1 = 5 s
 		// and level 1 gives the base 3 s.
-		for(int i=1;i<int.Parse (powerStatus[0]);i++)
+		for(int i=1;i<int.Parse (powerStatus[magnetIndex]);i++)
 		{
 			rateTime += magnetPowerUpRate[i];
 		}
@@ -312,7 +312,7 @@ public class CommonData : MonoBehaviour
 	{
 		float totaltime = 0f;
 		float rateTime = 0f;
-		for(int i=1;i<int.Parse (powerStatus[1]);i++)
+		for(int i=1;i<int.Parse (powerStatus[hatIndex]);i++)
 		{
 			rateTime += hatPowerUpRate[i];
 		}
@@ -324,7 +324,7 @@ public class CommonData : MonoBehaviour
 	{
 		float totaltime = 0f;
 		float rateTime = 0f;
-		for(int i=1;i<int.Parse (powerStatus[2]);i++)
+		for(int i=1;i<int.Parse (powerStatus[clockIndex]);i++)
 		{
 			rateTime += clockPowerUpRate[i];
 		}

@@ -28,7 +28,7 @@ public class GrowthClock : MonoBehaviour {
 		UnityEngine.UI.Text amountText = (UnityEngine.UI.Text)amountTextObj.GetComponent("Text");
 		amountText.text = "" + CommonData.Instance.currency;
 
-		level = int.Parse (CommonData.Instance.powerStatus [2]);
+		level = int.Parse (CommonData.Instance.powerStatus [CommonData.clockIndex]);
 
 		UnityEngine.UI.Text levelText = (UnityEngine.UI.Text)levelTextObj.GetComponent("Text");
 		levelText.text = "" + level;
@@ -87,7 +87,7 @@ public class GrowthClock : MonoBehaviour {
 
 	void decreaseCrrency(int value){
 		CommonData.Instance.currency -= value;
-		CommonData.Instance.powerStatus[2] = "" + level;
+		CommonData.Instance.powerStatus[CommonData.clockIndex] = "" + level;
 		CommonData.Instance.saveCurrency ();
 		CommonData.Instance.savePowerStatus ();
 	}

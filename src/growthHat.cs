@@ -28,7 +28,7 @@ public class GrowthHat : MonoBehaviour {
 		UnityEngine.UI.Text amountText = (UnityEngine.UI.Text)amountTextObj.GetComponent("Text");
 		amountText.text = "" + CommonData.Instance.currency;
 
-		level = int.Parse (CommonData.Instance.powerStatus [1]);
+		level = int.Parse (CommonData.Instance.powerStatus [CommonData.hatIndex]);
 
 		UnityEngine.UI.Text levelText = (UnityEngine.UI.Text)levelTextObj.GetComponent("Text");
 		levelText.text = "" + level;
@@ -86,7 +86,7 @@ public class GrowthHat : MonoBehaviour {
 
 	void decreaseCrrency(int value){
 		CommonData.Instance.currency -= value;
-		CommonData.Instance.powerStatus[1] = "" + level;
+		CommonData.Instance.powerStatus[CommonData.hatIndex] = "" + level;
 		CommonData.Instance.saveCurrency ();
 		CommonData.Instance.savePowerStatus ();
 	}

@@ -30,7 +30,7 @@ public class GrowthMagnet : MonoBehaviour {
 		UnityEngine.UI.Text amountText = (UnityEngine.UI.Text)amountTextObj.GetComponent("Text");
 		amountText.text = "" + CommonData.Instance.currency;
 
-		level = int.Parse (CommonData.Instance.powerStatus [0]);
+		level = int.Parse (CommonData.Instance.powerStatus [CommonData.magnetIndex]);
 		
 		UnityEngine.UI.Text levelText = (UnityEngine.UI.Text)levelTextObj.GetComponent("Text");
 		levelText.text = "" + level;
@@ -93,7 +93,7 @@ public class GrowthMagnet : MonoBehaviour {
 
 	void decreaseCrrency(int value){
 		CommonData.Instance.currency -= value;
-		CommonData.Instance.powerStatus[0] = "" + level;
+		CommonData.Instance.powerStatus[CommonData.magnetIndex] = "" + level;
 		CommonData.Instance.saveCurrency ();
 		CommonData.Instance.savePowerStatus ();
 	}
