@@ -4,7 +4,6 @@ using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.SocialPlatforms.Impl;
-using System;
 
 /// <summary>
 /// Signs in to Google Play Games, posts the diamond count as the leaderboard score and unlocks
@@ -50,8 +49,7 @@ public class GoogleServiceManagerScript : MonoBehaviour {
 			Debug.Log ("Google Authenticate:" + success);
 			if(success){
 
-				int a = CommonData.Instance.getDiamondGotCount();
-				updateScore(a);
+				updateScore(CommonData.Instance.getDiamondGotCount());
 
 				CheckAchievements();
 
@@ -102,7 +100,7 @@ public class GoogleServiceManagerScript : MonoBehaviour {
 		
 		bool rtn = false;
 		
-		Social.ReportProgress(this.AchievementID[type], (double)setPoint, success => {
+		Social.ReportProgress(this.AchievementID[type], setPoint, success => {
 			if(success){
 				
 				Debug.Log ("GooglePlayGamesSetAchievement successful");
@@ -125,7 +123,7 @@ public class GoogleServiceManagerScript : MonoBehaviour {
 				Debug.Log("check i="+i+" true");
 				// Reporting 100 percent progress unlocks the achievement outright; the result is
 				// ignored.
-				Social.ReportProgress(this.AchievementID [i], Convert.ToDouble(100.0f),success => {
+				Social.ReportProgress(this.AchievementID [i], 100.0,success => {
 				});
 			}else{
 				Debug.Log("check i="+i+" false");
