@@ -17,11 +17,9 @@ public class Carmaker : MonoBehaviour
 		while(true)
 		{
 			Generate();
-			float var = UnityEngine.Random.value;
-			
 			// The wait lies between cycle and cycle + cyclebuffer, e.g. 2 and 1 give 2 to 3 s. The
 			// loop runs until the object is disabled or destroyed.
-			yield return new WaitForSeconds(cycle + cyclebuffer*var);
+			yield return new WaitForSeconds(cycle + cyclebuffer*UnityEngine.Random.value);
 		}
 	}
 

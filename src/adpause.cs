@@ -9,9 +9,9 @@ public class adpause : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Looked up by name every frame; an "AdManager" object with that component must exist.
-		AdManager AIScript = (AdManager) GameObject.Find("AdManager").GetComponent("AdManager");
+		AdManager adManagerScript = (AdManager) GameObject.Find("AdManager").GetComponent("AdManager");
 		// All game audio is muted while an interstitial ad is shown.
-		if (AIScript.isInterstitialOpen)
+		if (adManagerScript.isInterstitialOpen)
 		{
 			AudioListener.pause = true;
 		}
